@@ -430,6 +430,7 @@ namespace EPThingy
             Name = "Form1";
             Text = "T24 Designer Database";
             Load += Form1_Load;
+            FormClosing += Form1_FormClosing;
             ((System.ComponentModel.ISupportInitialize)dvgDesigners).EndInit();
             menuStrip1.ResumeLayout(false);
             menuStrip1.PerformLayout();

@@ -31,6 +31,7 @@ namespace EPThingy
         /// prompt and leaves the editor as it is.
         /// </summary>
         private bool _suppressGridSelectionChanged = false;
+        private bool _gridSelectionChangePosted = false;
         /// <summary>
         /// Baseline for dirty checks. It is trimmed text for an existing record and an empty
         /// snapshot for a new one, so a blank New form counts as clean.
@@ -64,7 +65,8 @@ namespace EPThingy
             dvgDesigners.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dvgDesigners.MultiSelect = false;
             dvgDesigners.ReadOnly = true;
-            dvgDesigners.SelectionChanged += dvgDesigners_SelectionChanged;
+            dvgDesigners.AllowUserToAddRows = false;
+            dvgDesigners.SelectionChanged += PostGridSelectionChanged;
 
             _searchTimer.Interval = SearchDelayMs;
             _searchTimer.Tick += SearchTimer_Tick;
@@ -646,6 +648,23 @@ namespace EPThingy
             {
                 MessageBox.Show("Delete failed: " + ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// One click can raise SelectionChanged several times, at first with no row selected, so
+        /// the change is handled once, after the click has finished.
+        /// </summary>
+        private void PostGridSelectionChanged(object? sender, EventArgs e)
+        {
+            if (_isInternalUiChange || _suppressGridSelectionChanged || _isLoadingRecord || _gridSelectionChangePosted || !IsHandleCreated)
+                return;
+
+            _gridSelectionChangePosted = true;
+            BeginInvoke(new Action(() =>
+            {
+                _gridSelectionChangePosted = false;
+                dvgDesigners_SelectionChanged(sender, e);
+            }));
         }
 
         private void dvgDesigners_SelectionChanged(object? sender, EventArgs e)

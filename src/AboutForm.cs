@@ -1,0 +1,11 @@
+namespace EPThingy
+{
+    public partial class AboutForm : Form
+    {
+        public AboutForm()
+        {
+            InitializeComponent();
+            lblVersion.Text = "Version " + Application.ProductVersion;
+        }
+    }
+}

@@ -705,6 +705,11 @@ namespace EPThingy
                 return;
             }
 
+            // A save rebinds the grid and moves the current row to the saved record, so the
+            // clicked record is found again by its Id.
+            if (selectedId.HasValue && GetSelectedGridDesignerId() != selectedId)
+                SelectGridRowById(selectedId.Value);
+
             // CurrentRow is non-null here, because the check above returned when it was null.
             LoadDesignerFromGridRow(dvgDesigners.CurrentRow!);
         }

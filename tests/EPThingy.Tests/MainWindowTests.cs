@@ -174,9 +174,16 @@ namespace EPThingy.Tests
 
             app.Type("txtCompany", "Builders");
             app.Reply(DialogResult.Yes);
-            app.Click("btnNew");
-            Assert.Equal(3, app.Dialogs.Count);
+            app.Pick("Ada");
             Assert.Equal(new[] { "ACME", "Builders" }, app.Rows("Company"));
+            Assert.Equal("Ada", app.Text("txtName"));
+            Assert.Equal("Ada", app.Grid.SelectedRows.Cast<DataGridViewRow>().Single().Cells["Name"].Value);
+
+            app.Type("txtCompany", "Analytical");
+            app.Reply(DialogResult.Yes);
+            app.Click("btnNew");
+            Assert.Equal(4, app.Dialogs.Count);
+            Assert.Equal(new[] { "Analytical", "Builders" }, app.Rows("Company"));
             Assert.Equal("New record", app.Mode);
         }
 

@@ -56,7 +56,7 @@ namespace EPThingy
             lblMode = new Label();
             txtSearch = new TextBox();
             label11 = new Label();
-            button1 = new Button();
+            btnClearSearch = new Button();
             btnSendToEP = new Button();
             menuStrip1 = new MenuStrip();
             fileToolStripMenuItem = new ToolStripMenuItem();
@@ -300,15 +300,15 @@ namespace EPThingy
             label11.TabIndex = 26;
             label11.Text = "Search";
             // 
-            // button1
+            // btnClearSearch
             // 
-            button1.Location = new Point(782, 29);
-            button1.Name = "button1";
-            button1.Size = new Size(160, 34);
-            button1.TabIndex = 27;
-            button1.Text = "Clear Search";
-            button1.UseVisualStyleBackColor = true;
-            button1.Click += button1_Click;
+            btnClearSearch.Location = new Point(782, 29);
+            btnClearSearch.Name = "btnClearSearch";
+            btnClearSearch.Size = new Size(160, 34);
+            btnClearSearch.TabIndex = 27;
+            btnClearSearch.Text = "Clear Search";
+            btnClearSearch.UseVisualStyleBackColor = true;
+            btnClearSearch.Click += btnClearSearch_Click;
             // 
             // btnSendToEP
             // 
@@ -318,7 +318,7 @@ namespace EPThingy
             btnSendToEP.TabIndex = 28;
             btnSendToEP.Text = "Send to EnergyPro";
             btnSendToEP.UseVisualStyleBackColor = true;
-            btnSendToEP.Click += button2_Click;
+            btnSendToEP.Click += btnSendToEP_Click;
             // 
             // menuStrip1
             // 
@@ -396,7 +396,7 @@ namespace EPThingy
             ClientSize = new Size(959, 555);
             Controls.Add(btnDuplicate);
             Controls.Add(btnSendToEP);
-            Controls.Add(button1);
+            Controls.Add(btnClearSearch);
             Controls.Add(label11);
             Controls.Add(txtSearch);
             Controls.Add(lblMode);
@@ -467,7 +467,7 @@ namespace EPThingy
         private System.Windows.Forms.Label lblMode;
         private System.Windows.Forms.TextBox txtSearch;
         private System.Windows.Forms.Label label11;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnClearSearch;
         private System.Windows.Forms.Button btnSendToEP;
         private MenuStrip menuStrip1;
         private ToolStripMenuItem fileToolStripMenuItem;

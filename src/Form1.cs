@@ -722,14 +722,14 @@ namespace EPThingy
 
 
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnClearSearch_Click(object sender, EventArgs e)
         {
             // Clearing the box raises TextChanged. The search then reruns after the debounce delay
             // and goes through the unsaved-changes prompt.
             txtSearch.Text = string.Empty; // this will trigger the TextChanged event and refresh the search
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnSendToEP_Click(object sender, EventArgs e)
         {
             // Sends the raw, untrimmed text now in the editor, saved or not.
             var designerToCopy = new DesignerToCopy

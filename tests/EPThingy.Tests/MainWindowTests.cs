@@ -149,7 +149,7 @@ namespace EPThingy.Tests
             App.Pump();
             Assert.Equal(new[] { "Ada" }, app.Rows());
 
-            app.Click("button1");
+            app.Click("btnClearSearch");
             App.Pump(500);
             Assert.Equal(new[] { "Ada", "Bob" }, app.Rows());
             Assert.Equal("New record", app.Mode);

@@ -60,7 +60,7 @@ namespace EPThingy
             btnSendToEP = new Button();
             menuStrip1 = new MenuStrip();
             fileToolStripMenuItem = new ToolStripMenuItem();
-            importDesignersToolStripMenuItem1 = new ToolStripMenuItem();
+            importDesignersToolStripMenuItem = new ToolStripMenuItem();
             exportDesignersToolStripMenuItem = new ToolStripMenuItem();
             eraseAllDesignersToolStripMenuItem = new ToolStripMenuItem();
             helpToolStripMenuItem = new ToolStripMenuItem();
@@ -332,17 +332,17 @@ namespace EPThingy
             // 
             // fileToolStripMenuItem
             // 
-            fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { importDesignersToolStripMenuItem1, exportDesignersToolStripMenuItem, eraseAllDesignersToolStripMenuItem });
+            fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { importDesignersToolStripMenuItem, exportDesignersToolStripMenuItem, eraseAllDesignersToolStripMenuItem });
             fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             fileToolStripMenuItem.Size = new Size(54, 29);
             fileToolStripMenuItem.Text = "File";
             // 
-            // importDesignersToolStripMenuItem1
+            // importDesignersToolStripMenuItem
             // 
-            importDesignersToolStripMenuItem1.Name = "importDesignersToolStripMenuItem1";
-            importDesignersToolStripMenuItem1.Size = new Size(263, 34);
-            importDesignersToolStripMenuItem1.Text = "Import Designers";
-            importDesignersToolStripMenuItem1.Click += importDesignersToolStripMenuItem1_Click;
+            importDesignersToolStripMenuItem.Name = "importDesignersToolStripMenuItem";
+            importDesignersToolStripMenuItem.Size = new Size(263, 34);
+            importDesignersToolStripMenuItem.Text = "Import Designers";
+            importDesignersToolStripMenuItem.Click += importDesignersToolStripMenuItem_Click;
             // 
             // exportDesignersToolStripMenuItem
             // 
@@ -471,7 +471,7 @@ namespace EPThingy
         private System.Windows.Forms.Button btnSendToEP;
         private MenuStrip menuStrip1;
         private ToolStripMenuItem fileToolStripMenuItem;
-        private ToolStripMenuItem importDesignersToolStripMenuItem1;
+        private ToolStripMenuItem importDesignersToolStripMenuItem;
         private ToolStripMenuItem exportDesignersToolStripMenuItem;
         private ToolStripMenuItem eraseAllDesignersToolStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem;

@@ -754,7 +754,7 @@ namespace EPThingy
             }
         }
 
-        private void importDesignersToolStripMenuItem1_Click(object? sender, EventArgs e)
+        private void importDesignersToolStripMenuItem_Click(object? sender, EventArgs e)
         {
             using var dialog = new OpenFileDialog
             {

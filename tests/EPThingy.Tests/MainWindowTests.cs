@@ -226,7 +226,7 @@ namespace EPThingy.Tests
             Assert.Empty(app.Rows());
 
             app.ReplyFile(path);
-            app.Menu("importDesignersToolStripMenuItem1");
+            app.Menu("importDesignersToolStripMenuItem");
             Assert.Equal("CSV Import: Imported 2 designer record(s).", app.Dialogs.Last());
             Assert.Equal(before, columns.Select(c => app.Rows(c)).ToList());
         }
@@ -239,7 +239,7 @@ namespace EPThingy.Tests
             using var app = new App(D("Ada"));
 
             app.ReplyFile(path);
-            app.Menu("importDesignersToolStripMenuItem1");
+            app.Menu("importDesignersToolStripMenuItem");
 
             Assert.StartsWith("CSV Import: Import failed: ", app.Dialogs.Last());
             Assert.Equal(new[] { "Ada" }, app.Rows());

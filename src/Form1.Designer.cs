@@ -49,7 +49,7 @@ namespace EPThingy
             label8 = new Label();
             label9 = new Label();
             label10 = new Label();
-            dvgDesigners = new DataGridView();
+            dgvDesigners = new DataGridView();
             btnSave = new Button();
             btnNew = new Button();
             btnDelete = new Button();
@@ -67,7 +67,7 @@ namespace EPThingy
             quickHelpToolStripMenuItem = new ToolStripMenuItem();
             aboutToolStripMenuItem = new ToolStripMenuItem();
             btnDuplicate = new Button();
-            ((System.ComponentModel.ISupportInitialize)dvgDesigners).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)dgvDesigners).BeginInit();
             menuStrip1.SuspendLayout();
             SuspendLayout();
             // 
@@ -231,16 +231,16 @@ namespace EPThingy
             label10.TabIndex = 19;
             label10.Text = "Email";
             // 
-            // dvgDesigners
+            // dgvDesigners
             // 
-            dvgDesigners.AllowUserToOrderColumns = true;
-            dvgDesigners.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            dvgDesigners.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            dvgDesigners.Location = new Point(426, 73);
-            dvgDesigners.Name = "dvgDesigners";
-            dvgDesigners.RowHeadersWidth = 62;
-            dvgDesigners.Size = new Size(516, 459);
-            dvgDesigners.TabIndex = 20;
+            dgvDesigners.AllowUserToOrderColumns = true;
+            dgvDesigners.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            dgvDesigners.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            dgvDesigners.Location = new Point(426, 73);
+            dgvDesigners.Name = "dgvDesigners";
+            dgvDesigners.RowHeadersWidth = 62;
+            dgvDesigners.Size = new Size(516, 459);
+            dgvDesigners.TabIndex = 20;
             // 
             // btnSave
             // 
@@ -403,7 +403,7 @@ namespace EPThingy
             Controls.Add(btnDelete);
             Controls.Add(btnNew);
             Controls.Add(btnSave);
-            Controls.Add(dvgDesigners);
+            Controls.Add(dgvDesigners);
             Controls.Add(label10);
             Controls.Add(label9);
             Controls.Add(label8);
@@ -431,7 +431,7 @@ namespace EPThingy
             Text = "T24 Designer Database";
             Load += Form1_Load;
             FormClosing += Form1_FormClosing;
-            ((System.ComponentModel.ISupportInitialize)dvgDesigners).EndInit();
+            ((System.ComponentModel.ISupportInitialize)dgvDesigners).EndInit();
             menuStrip1.ResumeLayout(false);
             menuStrip1.PerformLayout();
             ResumeLayout(false);
@@ -460,7 +460,7 @@ namespace EPThingy
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.DataGridView dvgDesigners;
+        private System.Windows.Forms.DataGridView dgvDesigners;
         private System.Windows.Forms.Button btnSave;
         private System.Windows.Forms.Button btnNew;
         private System.Windows.Forms.Button btnDelete;

@@ -60,13 +60,13 @@ namespace EPThingy
         private void Form1_Load(object sender, EventArgs e)
         {
             _dbHelper.Initialize();
-            dvgDesigners.AutoGenerateColumns = true;
+            dgvDesigners.AutoGenerateColumns = true;
 
-            dvgDesigners.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            dvgDesigners.MultiSelect = false;
-            dvgDesigners.ReadOnly = true;
-            dvgDesigners.AllowUserToAddRows = false;
-            dvgDesigners.SelectionChanged += PostGridSelectionChanged;
+            dgvDesigners.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgvDesigners.MultiSelect = false;
+            dgvDesigners.ReadOnly = true;
+            dgvDesigners.AllowUserToAddRows = false;
+            dgvDesigners.SelectionChanged += PostGridSelectionChanged;
 
             _searchTimer.Interval = SearchDelayMs;
             _searchTimer.Tick += SearchTimer_Tick;
@@ -87,7 +87,7 @@ namespace EPThingy
                 _isInternalUiChange = true;
                 try
                 {
-                    dvgDesigners.ClearSelection();
+                    dgvDesigners.ClearSelection();
                     EnterNewMode();
                 }
                 finally
@@ -118,7 +118,7 @@ namespace EPThingy
             _isInternalUiChange = true;
             try
             {
-                dvgDesigners.ClearSelection();
+                dgvDesigners.ClearSelection();
                 EnterNewMode();
             }
             finally
@@ -270,11 +270,11 @@ namespace EPThingy
                 // save or delete keeps the filter in place.
                 var result = _dbHelper.SearchDesigners(CurrentSearchText);
                 _designerBindingSource.DataSource = result;
-                dvgDesigners.DataSource = _designerBindingSource;
+                dgvDesigners.DataSource = _designerBindingSource;
 
-                if (dvgDesigners.Columns["Id"] != null)
+                if (dgvDesigners.Columns["Id"] != null)
                 {
-                    dvgDesigners.Columns["Id"]!.Visible = false;
+                    dgvDesigners.Columns["Id"]!.Visible = false;
                 }
 
                 if (selectId.HasValue)
@@ -283,7 +283,7 @@ namespace EPThingy
                 }
                 else
                 {
-                    dvgDesigners.ClearSelection();
+                    dgvDesigners.ClearSelection();
                 }
             }
             finally
@@ -299,9 +299,9 @@ namespace EPThingy
             _suppressGridSelectionChanged = true;
             try
             {
-                dvgDesigners.ClearSelection();
+                dgvDesigners.ClearSelection();
 
-                foreach (DataGridViewRow row in dvgDesigners.Rows)
+                foreach (DataGridViewRow row in dgvDesigners.Rows)
                 {
                     if (row.IsNewRow) continue;
 
@@ -310,7 +310,7 @@ namespace EPThingy
                         row.Selected = true;
                         // Selecting a row does not move CurrentRow, and GetSelectedGridDesignerId
                         // reads CurrentRow. Setting CurrentCell keeps the two in step.
-                        dvgDesigners.CurrentCell = row.Cells["Name"];
+                        dgvDesigners.CurrentCell = row.Cells["Name"];
                         break;
                     }
                 }
@@ -323,10 +323,10 @@ namespace EPThingy
 
         private long? GetSelectedGridDesignerId()
         {
-            if (dvgDesigners.CurrentRow == null)
+            if (dgvDesigners.CurrentRow == null)
                 return null;
 
-            return GetRowId(dvgDesigners.CurrentRow);
+            return GetRowId(dgvDesigners.CurrentRow);
         }
 
         private long? GetRowId(DataGridViewRow row)
@@ -549,7 +549,7 @@ namespace EPThingy
             if (!_currentDesignerId.HasValue)
                 return;
 
-            foreach (DataGridViewRow row in dvgDesigners.Rows)
+            foreach (DataGridViewRow row in dgvDesigners.Rows)
             {
                 if (row.IsNewRow)
                     continue;
@@ -579,7 +579,7 @@ namespace EPThingy
                 _suppressGridSelectionChanged = true;
                 try
                 {
-                    dvgDesigners.ClearSelection();
+                    dgvDesigners.ClearSelection();
                 }
                 finally
                 {
@@ -605,7 +605,7 @@ namespace EPThingy
             _isInternalUiChange = true;
             try
             {
-                dvgDesigners.ClearSelection();
+                dgvDesigners.ClearSelection();
                 EnterNewMode();
             }
             finally
@@ -663,20 +663,20 @@ namespace EPThingy
             BeginInvoke(new Action(() =>
             {
                 _gridSelectionChangePosted = false;
-                dvgDesigners_SelectionChanged(sender, e);
+                dgvDesigners_SelectionChanged(sender, e);
             }));
         }
 
-        private void dvgDesigners_SelectionChanged(object? sender, EventArgs e)
+        private void dgvDesigners_SelectionChanged(object? sender, EventArgs e)
         {
             if (_isInternalUiChange || _suppressGridSelectionChanged || _isLoadingRecord)
                 return;
 
             // The user cleared the selection or moved to the new-row placeholder. This is treated
             // as leaving the current record for a blank new one.
-            if (dvgDesigners.CurrentRow == null ||
-                dvgDesigners.CurrentRow.IsNewRow ||
-                dvgDesigners.SelectedRows.Count == 0)
+            if (dgvDesigners.CurrentRow == null ||
+                dgvDesigners.CurrentRow.IsNewRow ||
+                dgvDesigners.SelectedRows.Count == 0)
             {
                 // A New record stays as it is, typed values included, with no prompt.
                 if (_editorMode == EditorMode.New)
@@ -711,7 +711,7 @@ namespace EPThingy
                 SelectGridRowById(selectedId.Value);
 
             // CurrentRow is non-null here, because the check above returned when it was null.
-            LoadDesignerFromGridRow(dvgDesigners.CurrentRow!);
+            LoadDesignerFromGridRow(dgvDesigners.CurrentRow!);
         }
 
         private void Form1_FormClosing(object? sender, FormClosingEventArgs e)
@@ -925,7 +925,7 @@ namespace EPThingy
                 _suppressGridSelectionChanged = true;
                 try
                 {
-                    dvgDesigners.ClearSelection();
+                    dgvDesigners.ClearSelection();
                 }
                 finally
                 {

@@ -38,7 +38,7 @@ namespace EPThingy.Tests
         public Form1 Form { get; }
         public List<string> Dialogs { get; } = new();
 
-        public DataGridView Grid => Get<DataGridView>("dvgDesigners");
+        public DataGridView Grid => Get<DataGridView>("dgvDesigners");
         public string Mode => Get<Label>("lblMode").Text;
 
         public List<string> Rows(string column = "Name") => Grid.Rows.Cast<DataGridViewRow>()

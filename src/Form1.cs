@@ -268,8 +268,7 @@ namespace EPThingy
             {
                 // The grid always shows the current search text's results, so a reload after a
                 // save or delete keeps the filter in place.
-                var result = _dbHelper.SearchDesigners(CurrentSearchText);
-                _designerBindingSource.DataSource = result;
+                _designerBindingSource.DataSource = _dbHelper.SearchDesigners(CurrentSearchText);
                 dgvDesigners.DataSource = _designerBindingSource;
 
                 if (dgvDesigners.Columns["Id"] != null)

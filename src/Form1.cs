@@ -748,8 +748,7 @@ namespace EPThingy
             var result = EnergyProDesignerCopier.CopyDesignerToRunningEnergyPro(designerToCopy);
             if (!result.Success)
             {
-                MessageBox.Show(result.Message, result.Success ? "Copy to EnergyPro" : "Copy failed",
-                    MessageBoxButtons.OK, result.Success ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
+                MessageBox.Show(result.Message, "Copy failed", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

@@ -71,8 +71,6 @@ namespace EPThingy
             _searchTimer.Interval = SearchDelayMs;
             _searchTimer.Tick += SearchTimer_Tick;
 
-            txtSearch.TextChanged += txtSearch_TextChanged;
-
             HookDirtyTracking();
 
             ReloadDesigners();

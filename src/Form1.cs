@@ -723,7 +723,7 @@ namespace EPThingy
         {
             // Clearing the box raises TextChanged. The search then reruns after the debounce delay
             // and goes through the unsaved-changes prompt.
-            txtSearch.Text = string.Empty; // this will trigger the TextChanged event and refresh the search
+            txtSearch.Text = string.Empty;
         }
 
         private void btnSendToEP_Click(object sender, EventArgs e)
